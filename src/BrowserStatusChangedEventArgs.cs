@@ -1,0 +1,9 @@
+using System;
+
+namespace DeepL.ViewModels.Translator {
+    /// <summary>
+    /// Raised when the browser's status changes.
+    /// </summary>
+    public class BrowserStatusChangedEventArgs : EventArgs {
+    }
+}

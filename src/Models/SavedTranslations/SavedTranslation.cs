@@ -1,0 +1,7 @@
+namespace DeepL.Models.SavedTranslations {
+    /// <summary>
+    /// A translation the user saved.
+    /// </summary>
+    public class SavedTranslation {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.Http {
+    /// <summary>
+    /// A browser cookie.
+    /// </summary>
+    public interface ICookie {
+    }
+}
