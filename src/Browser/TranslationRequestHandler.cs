@@ -17,7 +17,7 @@ namespace DeepL.ViewModels.Translator.Browser {
 
         private readonly ILoginFacade loginFacade;
 
-        public event EventHandler<TranslationRequestHandledEventArgs> TranslationHandled = (e, v) => { };
+        public event EventHandler<TranslationRequestHandledEventArgs> TranslationHandled = (sender, args) => { };
 
         public TranslationRequestHandler(
             IDisplayMainWindow displayMainWindow,

@@ -96,7 +96,7 @@ namespace DeepL.ViewModels.Translator.Browser {
             this.notificationsViewModel = notificationsViewModel;
             this.displayMessageBox = displayMessageBox;
             // Translate File requested - Show File selection dialog
-            javascriptBridge.TranslationRequested += (e, args) => {
+            javascriptBridge.TranslationRequested += (sender, args) => {
                 eventPublisher.Publish(new ChooseFileToTranslate());
             };
 

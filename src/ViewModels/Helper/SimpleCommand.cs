@@ -13,7 +13,7 @@ namespace DeepL.ViewModels.Helper {
             this.action = action;
         }
 
-        public event EventHandler CanExecuteChanged = (e, v) => { };
+        public event EventHandler CanExecuteChanged = (sender, args) => { };
 
         public bool CanExecute(object parameter) => true;
 
