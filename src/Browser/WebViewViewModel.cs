@@ -196,9 +196,8 @@ namespace DeepL.ViewModels.Translator.Browser {
 
         public void DownloadFinished(string filename) {
             CurrentlyDownloadingFiles.Remove(filename);
-         notificationsViewModel.NotifyUser(new Notification(Texts.download_finished, Texts.download_show, new SimpleCommand(() => {
-         
-          var directory = Path.GetDirectoryName(filename);
+            notificationsViewModel.NotifyUser(new Notification(Texts.download_finished, Texts.download_show, new SimpleCommand(() => {
+                var directory = Path.GetDirectoryName(filename);
                 // A bare file name with no directory makes the show action do nothing.
                 if (string.IsNullOrWhiteSpace(directory)) return;
                 Process.Start(directory);
