@@ -14,7 +14,7 @@ namespace DeepL.ViewModels.Translator {
         event EventHandler<BrowserStatusChangedEventArgs> BrowserStatusChanged;
 
         /// <summary>
-        /// Runs JavaScript in the given world and returns its value.
+        /// Runs JavaScript and returns its value.
         /// </summary>
         /// <param name="script">Any JavaScript, but the end result is a return statement that can be parsed</param>
         /// <returns>A JavascriptResponse object with the response and the right type</returns>
